@@ -1,0 +1,31 @@
+namespace ChartboostSDK {
+	public enum CBClickError {
+		UriInvalid = 0,
+		UriUnrecognized = 1,
+		AgeGateFailure = 2,
+		Internal = 3,
+	}
+
+	public enum CBLevelType {
+		HIGHEST_LEVEL_REACHED = 1,
+		CURRENT_AREA = 2,
+		CHARACTER_LEVEL = 3,
+		OTHER_SEQUENTIAL = 4,
+		OTHER_NONSEQUENTIAL = 5,
+	}
+
+	/// <summary>
+	/// Unknown is -1, so zero means an explicit no to behavioral use.
+	/// </summary>
+	public enum CBPIDataUseConsent {
+		Unknown = -1,
+		NoBehavioral = 0,
+		YesBehavioral = 1,
+	}
+
+	public enum CBStatusBarBehavior {
+		Ignore = 0,
+		RespectButtons = 1,
+		Respect = 2,
+	}
+}

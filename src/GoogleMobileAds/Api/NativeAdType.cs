@@ -1,0 +1,8 @@
+namespace GoogleMobileAds.Api {
+	public enum NativeAdType {
+		/// <summary>
+		/// Custom templates are the only native type listed here.
+		/// </summary>
+		CustomTemplate = 0,
+	}
+}
