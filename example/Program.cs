@@ -82,6 +82,7 @@ public static class Program
 		}
 		catch (Exception e)
 		{
+			EngineHost.Exceptions.Add(e);
 			EngineHost.Log(e.GetType().Name + ": " + e.Message);
 		}
 		if (!found)

@@ -117,10 +117,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject root in roots.ToArray())
 			{
-				if (root.activeSelf)
-				{
-					Walk(root, false);
-				}
+				root.SetActive(false);
 			}
 			roots.Clear();
 			behaviours.Clear();
