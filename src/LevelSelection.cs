@@ -46,8 +46,8 @@ public class LevelSelection : MonoBehaviour
         UpdateCash(PlayerPrefs.GetInt("Cash", 0));//UPDATE CASH REWARD
 
         stars.text = "0/90";//DEFAULT STARS
-        // This sums the saved "Stars1" to "Stars20" keys, and a missing key counts as 0.
-        for (int i = 1; i <= 20; i++)//LOOP START
+        // This sums the saved "Stars1" to "Stars30" keys, and a missing key counts as 0.
+        for (int i = 1; i <= 30; i++)//LOOP START
         {
             // The total is kept in the label itself. Each pass parses the number before '/' and
             // adds one mission's stars, so "3/90" plus 2 gives "5/90". The label must be reset to
@@ -96,8 +96,8 @@ public class LevelSelection : MonoBehaviour
 
         }//CONDITION END
 
-        // The right arrow hides only when arrowIndex is exactly 4.
-        if (arrowIndex == 4)//CONDITION START
+        // The right arrow hides only on the last page, when arrowIndex is 6.
+        if (arrowIndex == 6)//CONDITION START
         {
             if (rightArrow.activeSelf)//IF RIGHT ARROW IS ON THEN
             {
@@ -1047,6 +1047,14 @@ public class LevelSelection : MonoBehaviour
                 break;
 
             case "28":
+                OnLevel(_gameObject.transform);//ON LEVEL SELECTION
+                break;
+
+            case "29":
+                OnLevel(_gameObject.transform);//ON LEVEL SELECTION
+                break;
+
+            case "30":
                 OnLevel(_gameObject.transform);//ON LEVEL SELECTION
                 break;
 

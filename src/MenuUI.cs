@@ -59,7 +59,7 @@ public class MenuUI : MonoBehaviour
             AdsNetwork.ShowNonIncentiveAd("chartboost");
         }
 
-        if (PlayerPrefs.GetString("BlockAds", "No").Equals("Yes") && GameObject.Find("BlockAds"))
+        if (PlayerPrefs.GetString("RemoveAds", "No").Equals("Yes") && GameObject.Find("BlockAds"))
         {
             GameObject.Find("BlockAds").SetActive(false);
         }
