@@ -67,7 +67,10 @@ public static class Program
 				Kill(words[0] == "headshot");
 				break;
 			case "hurt":
-				Scenes.player.hitPoints -= float.Parse(name, CultureInfo.InvariantCulture);
+				if (InMission())
+				{
+					Scenes.player.hitPoints -= float.Parse(name, CultureInfo.InvariantCulture);
+				}
 				break;
 			case "banner":
 				Banner(name);
@@ -91,12 +94,21 @@ public static class Program
 		}
 	}
 
-	/// <summary>What an enemy script does as it dies: it goes, and the HUD counts it.</summary>
-	static void Kill(bool headshot)
+	static bool InMission()
 	{
 		if (SceneManager.GetActiveScene().buildIndex != 2)
 		{
 			EngineHost.Log("No mission is running");
+			return false;
+		}
+		return true;
+	}
+
+	/// <summary>What an enemy script does as it dies: it goes, and the HUD counts it.</summary>
+	static void Kill(bool headshot)
+	{
+		if (!InMission())
+		{
 			return;
 		}
 		Transform level = Scenes.levelManager.transform.GetChild(PlayerPrefs.GetInt("LevelId", 1) - 1);
