@@ -193,13 +193,9 @@ namespace UnityEngine
 					continue;
 				}
 				Call(next.owner, next.method);
-				if (next.repeatRate > 0 && !next.dead)
+				if (!next.dead)
 				{
 					Schedule(next, next.due + next.repeatRate);
-				}
-				else
-				{
-					next.owner.routines.Remove(next);
 				}
 			}
 			EndOfFrame();

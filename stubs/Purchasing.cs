@@ -9,32 +9,21 @@ namespace UnityEngine.Purchasing
 	{
 		Consumable,
 		NonConsumable,
-		Subscription,
 	}
 
 	public enum PurchaseProcessingResult
 	{
 		Complete,
-		Pending,
 	}
 
 	public enum PurchaseFailureReason
 	{
-		PurchasingUnavailable,
-		ExistingPurchasePending,
-		ProductUnavailable,
-		SignatureInvalid,
-		UserCancelled,
 		PaymentDeclined,
-		DuplicateTransaction,
-		Unknown,
 	}
 
 	public enum InitializationFailureReason
 	{
 		PurchasingUnavailable,
-		NoProductsAvailable,
-		AppNotKnown,
 	}
 
 	public interface IStoreListener
@@ -74,7 +63,6 @@ namespace UnityEngine.Purchasing
 	public class ProductDefinition
 	{
 		public string id;
-		public ProductType type;
 	}
 
 	public class Product
@@ -109,7 +97,7 @@ namespace UnityEngine.Purchasing
 
 		public ConfigurationBuilder AddProduct(string id, ProductType type)
 		{
-			products.all.Add(new Product { definition = new ProductDefinition { id = id, type = type }, availableToPurchase = true });
+			products.all.Add(new Product { definition = new ProductDefinition { id = id }, availableToPurchase = true });
 			return this;
 		}
 	}

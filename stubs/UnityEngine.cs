@@ -229,8 +229,6 @@ namespace UnityEngine
 
 	public enum RuntimePlatform
 	{
-		OSXEditor,
-		WindowsEditor,
 		IPhonePlayer,
 		Android,
 		LinuxEditor,
