@@ -159,7 +159,7 @@ public static class Program
 		}
 	}
 
-	/// <summary>Prints each active object that shows something, by its path.</summary>
+	/// <summary>Prints each active object that shows something, or is on with no children, by its path.</summary>
 	static void Show(Transform transform, string path)
 	{
 		GameObject go = transform.gameObject;
@@ -211,6 +211,10 @@ public static class Program
 		if (!transform.localScale.Equals(new Vector3(1, 1, 1)))
 		{
 			shown.Add("scale " + transform.localScale);
+		}
+		if (shown.Count == 0 && transform.childCount == 0)
+		{
+			shown.Add("on");
 		}
 		if (shown.Count > 0)
 		{
