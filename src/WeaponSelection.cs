@@ -186,10 +186,10 @@ public class WeaponSelection : MonoBehaviour {
 				break;
 			}
 
-			// A stat of n turns on the inner child of the first n pips, so each detail needs at
-			// least n children. Pips are only turned on here, never off.
-			for (int j = 0; j < num; j++) {
-				weaponDetails[i].transform.GetChild (j).GetChild (0).gameObject.SetActive (true);
+			// A stat of n turns on the inner child of the first n pips and off the rest, so each
+			// detail needs at least n children.
+			for (int j = 0; j < weaponDetails[i].transform.childCount; j++) {
+				weaponDetails[i].transform.GetChild (j).GetChild (0).gameObject.SetActive (j < num);
 			}
 		}
 

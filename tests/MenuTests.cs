@@ -214,6 +214,7 @@ public class MenuTests : GameTest
 		Assert.False(Child("Crit", 4).transform.GetChild(0).gameObject.activeSelf);
 		Run("click Slugger");
 		Assert.True(IsActive("SluggerModel"));
+		Assert.False(Child("Crit", 0).transform.GetChild(0).gameObject.activeSelf);
 		Assert.False(IsActive("SCRifleModel"));
 		Assert.True(IsActive("GoldLabel"));
 		Assert.Equal("9500", GameObject.Find("GoldPrice").transform.GetChild(0).GetComponent<Text>().text);
