@@ -852,7 +852,7 @@ public class LevelSelection : MonoBehaviour
                 missionCashReward = 7500;//CASH REWARD
                 missionStar1Condition = 15;//STAR 1 CONDITION
                 missionStar2Condition = 12;//STAR 2 CONDITION
-                missionStar3Condition = 75;//STAR 3 CONDITION
+                missionStar3Condition = 70;//STAR 3 CONDITION
                 break;//TERMINATE FROM THIS CASE
 
             case 30://LEVEL IS 30
