@@ -419,7 +419,7 @@ public class LevelSelection : MonoBehaviour
                 missionGoldReward = 200;//GOLD REWARD
                 missionCashReward = 2000;//CASH REWARD
                 missionStar1Condition = 5;//STAR 1 CONDITION
-                missionStar2Condition = 3;//STAR 2 CONDITION
+                missionStar2Condition = 2;//STAR 2 CONDITION
                 missionStar3Condition = 35;//STAR 3 CONDITION
                 break;//TERMINATE FROM THIS CASE
 
@@ -437,7 +437,7 @@ public class LevelSelection : MonoBehaviour
                 missionGoldReward = 200;//GOLD REWARD
                 missionCashReward = 2000;//CASH REWARD
                 missionStar1Condition = 6;//STAR 1 CONDITION
-                missionStar2Condition = 4;//STAR 2 CONDITION
+                missionStar2Condition = 2;//STAR 2 CONDITION
                 missionStar3Condition = 35;//STAR 3 CONDITION
                 break;//TERMINATE FROM THIS CASE
 
@@ -455,7 +455,7 @@ public class LevelSelection : MonoBehaviour
                 missionGoldReward = 200;//GOLD REWARD
                 missionCashReward = 2000;//CASH REWARD
                 missionStar1Condition = 5;//STAR 1 CONDITION
-                missionStar2Condition = 4;//STAR 2 CONDITION
+                missionStar2Condition = 3;//STAR 2 CONDITION
                 missionStar3Condition = 40;//STAR 3 CONDITION
                 break;//TERMINATE FROM THIS CASE
 
@@ -473,7 +473,7 @@ public class LevelSelection : MonoBehaviour
                 missionGoldReward = 250;//GOLD REWARD
                 missionCashReward = 2500;//CASH REWARD
                 missionStar1Condition = 6;//STAR 1 CONDITION
-                missionStar2Condition = 5;//STAR 2 CONDITION
+                missionStar2Condition = 3;//STAR 2 CONDITION
                 missionStar3Condition = 40;//STAR 3 CONDITION
                 break;//TERMINATE FROM THIS CASE
 
@@ -509,7 +509,7 @@ public class LevelSelection : MonoBehaviour
                 missionGoldReward = 300;//GOLD REWARD
                 missionCashReward = 3000;//CASH REWARD
                 missionStar1Condition = 8;//STAR 1 CONDITION
-                missionStar2Condition = 6;//STAR 2 CONDITION
+                missionStar2Condition = 4;//STAR 2 CONDITION
                 missionStar3Condition = 40;//STAR 3 CONDITION
                 break;//TERMINATE FROM THIS CASE
 
@@ -527,7 +527,7 @@ public class LevelSelection : MonoBehaviour
                 missionGoldReward = 300;//GOLD REWARD
                 missionCashReward = 3000;//CASH REWARD
                 missionStar1Condition = 8;//STAR 1 CONDITION
-                missionStar2Condition = 7;//STAR 2 CONDITION
+                missionStar2Condition = 5;//STAR 2 CONDITION
                 missionStar3Condition = 45;//STAR 3 CONDITION
                 break;//TERMINATE FROM THIS CASE
 
@@ -545,7 +545,7 @@ public class LevelSelection : MonoBehaviour
                 missionGoldReward = 350;//GOLD REWARD
                 missionCashReward = 3500;//CASH REWARD
                 missionStar1Condition = 9;//STAR 1 CONDITION
-                missionStar2Condition = 7;//STAR 2 CONDITION
+                missionStar2Condition = 5;//STAR 2 CONDITION
                 missionStar3Condition = 45;//STAR 3 CONDITION
                 break;//TERMINATE FROM THIS CASE
 
@@ -563,7 +563,7 @@ public class LevelSelection : MonoBehaviour
                 missionGoldReward = 350;//GOLD REWARD
                 missionCashReward = 3500;//CASH REWARD
                 missionStar1Condition = 10;//STAR 1 CONDITION
-                missionStar2Condition = 7;//STAR 2 CONDITION
+                missionStar2Condition = 5;//STAR 2 CONDITION
                 missionStar3Condition = 50;//STAR 3 CONDITION
                 break;//TERMINATE FROM THIS CASE
 
@@ -581,7 +581,7 @@ public class LevelSelection : MonoBehaviour
                 missionGoldReward = 400;//GOLD REWARD
                 missionCashReward = 4000;//CASH REWARD
                 missionStar1Condition = 12;//STAR 1 CONDITION
-                missionStar2Condition = 11;//STAR 2 CONDITION
+                missionStar2Condition = 6;//STAR 2 CONDITION
                 missionStar3Condition = 50;//STAR 3 CONDITION
                 break;//TERMINATE FROM THIS CASE
 
@@ -599,7 +599,7 @@ public class LevelSelection : MonoBehaviour
                 missionGoldReward = 400;//GOLD REWARD
                 missionCashReward = 4000;//CASH REWARD
                 missionStar1Condition = 11;//STAR 1 CONDITION
-                missionStar2Condition = 9;//STAR 2 CONDITION
+                missionStar2Condition = 7;//STAR 2 CONDITION
                 missionStar3Condition = 50;//STAR 3 CONDITION
                 break;//TERMINATE FROM THIS CASE
 
@@ -793,7 +793,7 @@ public class LevelSelection : MonoBehaviour
                 InvokeRepeating("TypeText", 0f, 0.1f);//INVOKE REPEATING
                 star1Condition.text = "KILL ALL HOSTILE THREATS.";//STAR_1
                 star2Condition.text = "ACCOMPLISH WITH HEADSHOTS ≥ 12";//STAR 2
-                star3Condition.text = "ACCOMPLISH WITH TIME ≥ 60%";//STAR 3
+                star3Condition.text = "ACCOMPLISH WITH TIME ≥ 60S";//STAR 3
                 missionGoldReward = 650;//GOLD REWARD
                 missionCashReward = 6500;//CASH REWARD
                 missionStar1Condition = 13;//STAR 1 CONDITION
@@ -869,7 +869,7 @@ public class LevelSelection : MonoBehaviour
                 missionGoldReward = 750;//GOLD REWARD
                 missionCashReward = 7500;//CASH REWARD
                 missionStar1Condition = 15;//STAR 1 CONDITION
-                missionStar2Condition = 15;//STAR 2 CONDITION
+                missionStar2Condition = 13;//STAR 2 CONDITION
                 missionStar3Condition = 75;//STAR 3 CONDITION
                 break;//TERMINATE FROM THIS CASE
         }//SWITCH END

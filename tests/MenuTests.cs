@@ -202,6 +202,19 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void EveryMissionJudgesItsStarsByTheFiguresItsTermsShow()
+	{
+		ToMenu();
+		Run("click Play");
+		for (int mission = 1; mission <= 30; mission++)
+		{
+			Run("click " + mission);
+			Assert.Equal("ACCOMPLISH WITH HEADSHOTS ≥ " + LevelSelection.missionStar2Condition, Label("Star2Condition"));
+			Assert.Equal("ACCOMPLISH WITH TIME ≥ " + LevelSelection.missionStar3Condition + "S", Label("Star3Condition"));
+		}
+	}
+
+	[Fact]
 	public void WeaponSelectionPreviewsEachWeaponAndTagsTheEquippedOne()
 	{
 		ToMenu();
