@@ -133,8 +133,8 @@ public class LevelManager : MonoBehaviour
 	void CheckMissionFailFlags()
 	{
 		// A timeout shows failure immediately, while death shows it after a delay. Both paths
-		// share mf, so only one fail panel and one ad appear.
-		if(gameUI.time.text.Equals("0:00") && !mf)
+		// share mf, so only one fail panel and one ad appear, and neither once success showed.
+		if(gameUI.time.text.Equals("0:00") && !mf && !ms)
 		{
 			mf = true;
 			missionFail.SetActive(true);
@@ -150,7 +150,7 @@ public class LevelManager : MonoBehaviour
 	{
 		yield return new WaitForSeconds(1.2f);
 
-		if(!mf)
+		if(!mf && !ms)
 		{
 			mf = true;
 			missionFail.SetActive(true);
