@@ -119,8 +119,8 @@ public class LevelManager : MonoBehaviour
 			missionSuccess.SetActive (true);
 
 			// Unlocks the next level only when the current one is the highest unlocked, so
-			// replaying an earlier level never advances progress.
-			if(PlayerPrefs.GetInt("LevelId", 1) == PlayerPrefs.GetInt("UnlockedLevels", 1))
+			// replaying an earlier level never advances progress, and only when a next level exists.
+			if(PlayerPrefs.GetInt("LevelId", 1) == PlayerPrefs.GetInt("UnlockedLevels", 1) && PlayerPrefs.GetInt("UnlockedLevels", 1) < this.transform.childCount)
 			{
 				PlayerPrefs.SetInt("UnlockedLevels", PlayerPrefs.GetInt("UnlockedLevels", 1) + 1);
 			}

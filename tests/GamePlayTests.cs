@@ -114,6 +114,21 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
+	public void SuccessOfTheLastMissionKeepsEveryMissionOpen()
+	{
+		PlayerPrefs.SetInt("RateUs", 1);
+		StartMission(30);
+		for (int i = 0; i < 15; i++)
+		{
+			Run("kill");
+		}
+		Run("wait 1.3", "click Next", "wait 0.05");
+		Assert.Equal(30, PlayerPrefs.GetInt("UnlockedLevels", 0));
+		Assert.False(Child("29", 0).activeSelf);
+		Assert.Equal("MISSION 30", Label("LevelNumber"));
+	}
+
+	[Fact]
 	public void SuccessOfALowerMissionUnlocksNothingAndOffersReplayAndMenu()
 	{
 		PlayerPrefs.SetInt("RateUs", 1);
