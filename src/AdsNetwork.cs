@@ -139,6 +139,7 @@ public class AdsNetwork : MonoBehaviour
 
 	private void HandleAdmobInterstitialOnAdClosed(object sender, EventArgs args)
 	{
+		admobInterstitial.Destroy();
 		LoadAdmobInterstitial();
 	}
 

@@ -126,6 +126,11 @@ namespace GoogleMobileAds.Api
 				OnAdClosed?.Invoke(this, EventArgs.Empty);
 			}
 		}
+
+		public void Destroy()
+		{
+			loaded = false;
+		}
 	}
 
 	public class RewardBasedVideoAd
